@@ -12,6 +12,8 @@ public class killAllEnemies : MonoBehaviour
 
     public SceneFadeInOut sceneFadeInOut;
 
+    bool finishing;
+
     void Start()
     {
         // killedEnemies is static and outlives scene loads, so it is reset each time this scene
@@ -24,7 +26,9 @@ public class killAllEnemies : MonoBehaviour
         // Only an exact match with enemies shows the end texture and runs the finish sequence.
         if (killedEnemies == enemies)
         {
-            StartCoroutine(FinishMission());
+            if (!finishing)
+                StartCoroutine(FinishMission());
+            finishing = true;
 
             // lang 1 draws text, lang 2 draws text2; any other value draws nothing.
             if (PlayerPrefs.GetInt("lang") == 1)
