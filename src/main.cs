@@ -12,10 +12,10 @@ public class main : MonoBehaviour {
 	public GUISkin customSkin;
 	
 	Rect r_window ;
-	Rect r_1;
-	Rect r_2;
-	Rect r_3;
-	Rect r_4;
+	Rect r_continue;
+	Rect r_start;
+	Rect r_options;
+	Rect r_quit;
 	Rect r_credits;
 	Rect r_English;
 	Rect r_Arabic;
@@ -25,12 +25,12 @@ public class main : MonoBehaviour {
 	
 	public main(){
 r_window= new Rect(0, 0, x, y);
-		// Rects use the screen size read when the component was created, so at 1920x1080 r_1 is
+		// Rects use the screen size read when the component was created, so at 1920x1080 r_continue is
 		// (640, 108, 640, 180) and never follows later resolution changes.
-		r_1=new Rect(x/3,y/10,x/3,y/6);
-	r_2=new Rect(x/3,y/4.3f,x/3,y/6);
-	r_3 =new Rect(x/3,y/2.5f,x/3,y/6);
-	r_4 =new Rect(x/3,y/1.9f,x/3,y/6);
+		r_continue=new Rect(x/3,y/10,x/3,y/6);
+	r_start=new Rect(x/3,y/4.3f,x/3,y/6);
+	r_options =new Rect(x/3,y/2.5f,x/3,y/6);
+	r_quit =new Rect(x/3,y/1.9f,x/3,y/6);
 	  r_credits =new Rect(x/1.3f,y/1.2f,x/6,y/10);
 		r_English=new Rect(x/10,y/3,x/3,y/6);
 		r_Arabic=new Rect(x/2,y/3,x/3,y/6);
@@ -49,13 +49,13 @@ r_window= new Rect(0, 0, x, y);
  if(!OptionWindow){
        // Continue is drawn only once the saved level is above 1.
        if(PlayerPrefs.GetInt("level")>1)
-	if(GUI.Button(r_1 , string.Empty, GUI.skin.GetStyle("continue")))
+	if(GUI.Button(r_continue , string.Empty, GUI.skin.GetStyle("continue")))
 	{audio.Play(); 
 	 Application.LoadLevel("start mission");
 	             
 	 }
 	 
-	if(GUI.Button(r_2, string.Empty, GUI.skin.GetStyle("start")))
+	if(GUI.Button(r_start, string.Empty, GUI.skin.GetStyle("start")))
 	{audio.clip=sond;
 		audio.Play(); 
 	
@@ -68,7 +68,7 @@ r_window= new Rect(0, 0, x, y);
 	             
 	 } 
 
-	 if(GUI.Button(r_4, string.Empty, GUI.skin.GetStyle("quit")))
+	 if(GUI.Button(r_quit, string.Empty, GUI.skin.GetStyle("quit")))
 	{audio.Play(); 
 	Application.Quit();              
 	 } 
@@ -77,7 +77,7 @@ r_window= new Rect(0, 0, x, y);
 	 Application.LoadLevel("end");             
 	 }
 		// Options swaps the buttons for the language picker on the next GUI pass.
-		if(GUI.Button(r_3, string.Empty, GUI.skin.GetStyle("Options")))
+		if(GUI.Button(r_options, string.Empty, GUI.skin.GetStyle("Options")))
 		   	
 	           OptionWindow=true;
 		 
@@ -108,13 +108,13 @@ r_window= new Rect(0, 0, x, y);
       }else if(PlayerPrefs.GetInt("lang")==2){
  if(!OptionWindow){
             if(PlayerPrefs.GetInt("level")>1)
-	if(GUI.Button(r_1 , string.Empty, GUI.skin.GetStyle("continueAR")))
+	if(GUI.Button(r_continue , string.Empty, GUI.skin.GetStyle("continueAR")))
 	{audio.Play(); 
 	 Application.LoadLevel("start mission");
 	             
 	 }
 	 
-	if(GUI.Button(r_2, string.Empty, GUI.skin.GetStyle("startAR")))
+	if(GUI.Button(r_start, string.Empty, GUI.skin.GetStyle("startAR")))
 	{
 		audio.Play(); 
 	PlayerPrefs.SetInt("level", 1);
@@ -125,7 +125,7 @@ r_window= new Rect(0, 0, x, y);
 	             
 	 } 
 
-	 if(GUI.Button(r_4, string.Empty, GUI.skin.GetStyle("quitAR")))
+	 if(GUI.Button(r_quit, string.Empty, GUI.skin.GetStyle("quitAR")))
 	{
 		audio.Play(); 
 	Application.Quit();              
@@ -135,7 +135,7 @@ r_window= new Rect(0, 0, x, y);
 		audio.Play(); 
 	 Application.LoadLevel("end");             
 	 }
-		if(GUI.Button(r_3, string.Empty, GUI.skin.GetStyle("Options AR")))
+		if(GUI.Button(r_options, string.Empty, GUI.skin.GetStyle("Options AR")))
 		   
 	          OptionWindow=true;
 		 
