@@ -12,14 +12,14 @@ public class main_menu : MonoBehaviour {
 	public GUISkin customSkin;
 	
 	Rect r_window ;
-	Rect r_1;
-	Rect r_2;
+	Rect r_English;
+	Rect r_Arabic;
 
 	public main_menu(){
 r_window= new Rect(0, 0, x, y);
 		// The two buttons split the screen width in halves, a third of the way down.
-		r_1=new Rect(0,y/3,x/2,y/4);
-	r_2=new Rect(x/2,y/3,x/2,y/4);
+		r_English=new Rect(0,y/3,x/2,y/4);
+	r_Arabic=new Rect(x/2,y/3,x/2,y/4);
 
 	}
 	
@@ -35,7 +35,7 @@ r_window= new Rect(0, 0, x, y);
 	    if(PlayerPrefs.GetInt("lang")>0)
 	      Application.LoadLevel("Main");
 
-		if(GUI.Button(r_1 , string.Empty, GUI.skin.GetStyle("main english")))
+		if(GUI.Button(r_English , string.Empty, GUI.skin.GetStyle("main english")))
 		{
 			audio.clip=sond;
 			audio.Play();
@@ -44,7 +44,7 @@ r_window= new Rect(0, 0, x, y);
 	         Application.LoadLevel("Main");
 	             
 	 }  
-		  if(GUI.Button(r_2 , string.Empty, GUI.skin.GetStyle("main arabic")))
+		  if(GUI.Button(r_Arabic , string.Empty, GUI.skin.GetStyle("main arabic")))
 		{    	audio.clip=sond;
 		audio.Play();
 		PlayerPrefs.SetInt("lang", 2);
